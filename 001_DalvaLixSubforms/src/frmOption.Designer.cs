@@ -34,6 +34,7 @@ namespace DalvaLix.Subforms
             this.udNumberOfQuestions = new System.Windows.Forms.NumericUpDown();
             this.lblNumberOfQuestions = new System.Windows.Forms.Label();
             this.btnApply = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.llSyriLio = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.udSemitones)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.udNotes)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.udNumberOfQuestions)).BeginInit();
@@ -248,12 +249,24 @@ namespace DalvaLix.Subforms
             this.btnApply.Values.Text = "Apply";
             this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
             // 
+            // llSyriLio
+            // 
+            this.llSyriLio.AutoSize = true;
+            this.llSyriLio.Location = new System.Drawing.Point(32, 318);
+            this.llSyriLio.Name = "llSyriLio";
+            this.llSyriLio.Size = new System.Drawing.Size(120, 13);
+            this.llSyriLio.TabIndex = 24;
+            this.llSyriLio.TabStop = true;
+            this.llSyriLio.Text = "Visit the product site";
+            this.llSyriLio.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llSyriLio_LinkClicked);
+            // 
             // frmOption
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
             this.ClientSize = new System.Drawing.Size(560, 411);
+            this.Controls.Add(this.llSyriLio);
             this.Controls.Add(this.btnApply);
             this.Controls.Add(this.lblNumberOfQuestions);
             this.Controls.Add(this.udNumberOfQuestions);
@@ -302,5 +315,6 @@ namespace DalvaLix.Subforms
         private System.Windows.Forms.NumericUpDown udNumberOfQuestions;
         private System.Windows.Forms.Label lblNumberOfQuestions;
         private ComponentFactory.Krypton.Toolkit.KryptonButton btnApply;
+        private System.Windows.Forms.LinkLabel llSyriLio;
     }
 }
