@@ -29,12 +29,15 @@ namespace DalvaLix.Tests
             }
         }
 
-        protected static void Sql(string sql)
+        /// <summary>
+        /// Runs SQL on the test database and returns the first value it selects.
+        /// </summary>
+        protected static object Sql(string sql)
         {
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.db3")))
             {
                 conn.Open();
-                new SQLiteCommand(sql, conn).ExecuteNonQuery();
+                return new SQLiteCommand(sql, conn).ExecuteScalar();
             }
         }
     }

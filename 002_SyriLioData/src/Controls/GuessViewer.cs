@@ -7,7 +7,8 @@ namespace SyriLio.Controls
 {
 	/// <summary>
 	/// The list of guesses of the current question. Each Refresh adds the current Guess, marked
-	/// right or wrong against Answer.
+	/// right or wrong against Answer, while the viewer is enabled: Mono also refreshes a control
+	/// when it is enabled, disabled or shown, and those refreshes add nothing.
 	/// </summary>
 	public class GuessViewer : UserControl
 	{
@@ -43,7 +44,7 @@ namespace SyriLio.Controls
 
 		public override void Refresh()
 		{
-			if (guess != null && guess.Count > 0)
+			if (Enabled && guess != null && guess.Count > 0)
 			{
 				bool right = guess.Equals(answer);
 				ListViewItem item = new ListViewItem(new String[] { guess.ToString(), right ? "Correct!" : "Wrong" });
