@@ -35,6 +35,7 @@ namespace DalvaLix.Subforms
                     // and a new one starts.
                     Application.Exit();
                     System.Diagnostics.Process.Start(Application.ExecutablePath);
+                    return;
                 }
             }
 
