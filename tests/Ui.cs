@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using System.Text;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 
 namespace DalvaLix.Tests
@@ -25,6 +27,39 @@ namespace DalvaLix.Tests
                 }
             }
             throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Clicks a menu item as the mouse does: the strip's ItemClicked, then the item's Click.
+        /// </summary>
+        public static void Click(ToolStripItem item)
+        {
+            typeof(ToolStrip).GetMethod("OnItemClicked", All).Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
+            item.PerformClick();
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")]
+        private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int elements);
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Makes the form the active window. Xvfb has no window manager to do that, and Mono reads
+        /// Form.ActiveForm from the root window's _NET_ACTIVE_WINDOW, which a window manager sets.
+        /// </summary>
+        public static void Activate(Form form)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            IntPtr window = form.Handle;
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false),
+                (IntPtr)33, 32, 0, ref window, 1);
+            XCloseDisplay(display);
         }
 
         /// <summary>
@@ -64,12 +99,12 @@ namespace DalvaLix.Tests
         }
 
         /// <summary>
-        /// Everything written to Trace while the action runs.
+        /// The MIDI notes that the action sends, e.g. "on 60,off 60".
         /// </summary>
-        public static string Traced(Action action)
+        public static string Played(Action action)
         {
-            StringBuilder text = new StringBuilder();
-            TextWriterTraceListener listener = new TextWriterTraceListener(new System.IO.StringWriter(text));
+            StringWriter text = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(text);
             Trace.Listeners.Add(listener);
             try
             {
@@ -78,9 +113,16 @@ namespace DalvaLix.Tests
             finally
             {
                 Trace.Listeners.Remove(listener);
-                listener.Flush();
             }
-            return text.ToString();
+            List<string> sent = new List<string>();
+            foreach (string line in text.ToString().Split('\n'))
+            {
+                if (line.StartsWith("MIDI note "))
+                {
+                    sent.Add(line.Substring(10).Trim());
+                }
+            }
+            return String.Join(",", sent);
         }
     }
 }
