@@ -18,7 +18,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public enum PaletteDrawBorders
 	{
-		None,
 		All
 	}
 
