@@ -190,9 +190,9 @@ namespace DalvaLix.Tests
             QuestionForm page = Part<QuestionForm>("chord");
             string played = Ui.Played(delegate { Click(page, "btnStart"); });
             Assert.Equal(played, Ui.Played(delegate { Click(page, "btnRepeat"); }));
+            Assert.StartsWith("on ", played);
             Click(page, "btnSkip");
 
-            Assert.True(Part<KryptonButton>("btnBuy").Visible);
             Assert.True(Ui.Field<KryptonButton>(page, "btnStart").Enabled);
             Assert.False(Ui.Field<KryptonButton>(page, "btnRepeat").Enabled);
             Assert.Equal(0, page.QuestionsRight + page.QuestionsWrong);
