@@ -228,9 +228,9 @@ namespace DalvaLix.Subforms
             }
             else
             {
-                this.GuessCount++;
                 if (selectedButton.Enabled)
                 {
+                    this.GuessCount++;
 
                     string sOutcome = "";
                     if (newchord.Notes.Equals(this.Answer))
@@ -304,6 +304,7 @@ namespace DalvaLix.Subforms
         {
             Form frm = new frmHelp("node6");
             frm.ShowDialog();
+            frm.Dispose();
         }
 }
 }

@@ -226,8 +226,7 @@ namespace DalvaLix.Subforms
             continue;
           // With both directions allowed, each note goes up or down with roughly even odds.
           case Direction.Both:
-            Random random2 = new Random();
-            if (random2.NextDouble() > 0.5)
+            if (random1.NextDouble() > 0.5)
             {
               this.Answer.Add(note);
               continue;
@@ -371,6 +370,7 @@ namespace DalvaLix.Subforms
         {
             System.Windows.Forms.Form frmHelp = new DalvaLix.Subforms.frmHelp("node5");
             frmHelp.ShowDialog();
+            frmHelp.Dispose();
         }
 
 		protected override void Dispose(bool disposing)

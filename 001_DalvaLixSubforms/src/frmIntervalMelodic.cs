@@ -223,8 +223,7 @@ namespace DalvaLix.Subforms
             continue;
           // For both directions, a coin flip picks up or down for each note.
           case Direction.Both:
-            Random random2 = new Random();
-            if (random2.NextDouble() > 0.5)
+            if (random1.NextDouble() > 0.5)
             {
               this.Answer.Add(note);
               continue;
@@ -354,6 +353,7 @@ namespace DalvaLix.Subforms
         {
             System.Windows.Forms.Form frmHelp = new DalvaLix.Subforms.frmHelp("node4");
 			frmHelp.ShowDialog();
+			frmHelp.Dispose();
         }
 
 		protected override void Dispose(bool disposing)

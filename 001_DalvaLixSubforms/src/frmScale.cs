@@ -228,9 +228,9 @@ namespace DalvaLix.Subforms
             }
             else
             {
-                this.GuessCount++;
                 if (selectedButton.Enabled)
                 {
+                    this.GuessCount++;
                     string sOutcome = "";
                     if (newscale.Notes.Equals(this.Answer))
                     {
@@ -309,6 +309,7 @@ namespace DalvaLix.Subforms
         {
             Form frm = new frmHelp("node7");
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
 }

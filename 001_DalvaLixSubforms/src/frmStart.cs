@@ -156,6 +156,7 @@ namespace DalvaLix.Subforms
         {
             Form frm = new frmHelp("node3");;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void frmStart_VisibleChanged(object sender, System.EventArgs e)

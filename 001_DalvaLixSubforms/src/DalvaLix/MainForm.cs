@@ -862,7 +862,6 @@ namespace DalvaLix
                     break;
                 case (int)Keys.D8:
                     tsbHelp_Click(this, EventArgs.Empty);
-                    this.CheckButton(this.tsbHelp);
                     break;
 
             }
