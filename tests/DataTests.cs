@@ -24,6 +24,14 @@ namespace DalvaLix.Tests
         }
 
         [Fact]
+        public void AMissingSettingOrAFailedReadGivesAnEmptyValue()
+        {
+            Assert.Equal("", DB.GetConfig("NOSUCHKEY"));
+            Sql("DROP TABLE Config");
+            Assert.Equal("", DB.GetConfig("Scale"));
+        }
+
+        [Fact]
         public void EncryptedSettingsAreStoredEncryptedAndReadBack()
         {
             DB.SetConfig("SERIAL", "1234-ABCD", true);
@@ -67,6 +75,7 @@ namespace DalvaLix.Tests
 
             double[,] today = DB.GetSummary(TimeSegment.ThisDay);
             Assert.Equal(new double[,] { { 1, 1 }, { 1, 0 }, { 1, 0 }, { 0, 1 } }, today);
+            Assert.Equal(today, DB.GetSummary(TimeSegment.ThisMonth));
             Assert.Equal(today, DB.GetSummary(TimeSegment.ThisYear));
             Assert.Equal(2, DB.GetSummary(TimeSegment.AllTime)[2, 0]);
             Assert.Equal(4, DB.GetAxisSummary().Count);

@@ -654,7 +654,8 @@ namespace SyriLio.Data
 		#endregion
 		#region Helper
 		/// <summary>
-		/// Each segment compares one strftime field of EnteredOn with the same field of now.
+		/// Each segment compares the year, and below a year one strftime field, of EnteredOn with
+		/// those of the local now, the time SetScore stores.
 		/// </summary>
 		private static String TimeSegmentToSql(TimeSegment ts)
 		{
@@ -662,16 +663,16 @@ namespace SyriLio.Data
 			switch(ts)
 			{
 				case TimeSegment.ThisDay:
-					red = "strftime('%j',enteredon) = strftime('%j','now')";
+					red = "strftime('%Y-%j',enteredon) = strftime('%Y-%j','now','localtime')";
 					break;
 				case TimeSegment.ThisWeek:
-					red = "strftime('%W',enteredon) = strftime('%W','now')";
+					red = "strftime('%Y-%W',enteredon) = strftime('%Y-%W','now','localtime')";
 					break;
 				case TimeSegment.ThisMonth:
-					red = "strftime('%m',enteredon) = strftime('%m','now')";
+					red = "strftime('%Y-%m',enteredon) = strftime('%Y-%m','now','localtime')";
 					break;
 				case TimeSegment.ThisYear:
-					red = "strftime('%Y',enteredon) = strftime('%Y','now')";
+					red = "strftime('%Y',enteredon) = strftime('%Y','now','localtime')";
 					break;
 				case TimeSegment.AllTime:
 					red = "";
@@ -995,9 +996,8 @@ namespace SyriLio.Data
 			Trace.WriteLine("GetConfig - ExecuteReader");
 
 			dr = ExecuteReader(sql, new SQLiteParameter("@key", configKey));
-			if(dr != null)
+			if(dr != null && dr.Read())
 			{
-				dr.Read();
 				ret = dr[0].ToString();
 			}
 
@@ -1008,8 +1008,11 @@ namespace SyriLio.Data
 				ret = Crypto.Decrypt(ret);
 			}
 
-			dr.Close();
-			dr.Dispose();
+			if(dr != null)
+			{
+				dr.Close();
+				dr.Dispose();
+			}
 
 			return ret;
 		}
