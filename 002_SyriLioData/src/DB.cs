@@ -47,12 +47,14 @@ namespace SyriLio.Data
 		/// </summary>
 		private static void ExecuteNonQuery(String sql, params SQLiteParameter[] parameters)
 		{
+			SQLiteConnection conn = null;
+			SQLiteCommand cmd = null;
 			try
 			{
-				SQLiteConnection conn = new SQLiteConnection(GetConn());
+				conn = new SQLiteConnection(GetConn());
 				conn.Open();
 
-				SQLiteCommand cmd = new SQLiteCommand( sql , conn );
+				cmd = new SQLiteCommand( sql , conn );
 				foreach(SQLiteParameter p in parameters)
 				{
 					cmd.Parameters.Add(p);
@@ -67,19 +69,28 @@ namespace SyriLio.Data
 			{
 				Trace.Write(e.ToString());
 				Trace.Write(sql);
+				if(cmd != null)
+				{
+					cmd.Dispose();
+				}
+				if(conn != null)
+				{
+					conn.Dispose();
+				}
 			}
 		}
 
 		/// <summary>
 		/// CommandBehavior.CloseConnection ties the connection's life to the reader, so disposing
-		/// the reader closes the connection. On any failure the exception is only traced and null
-		/// is returned.
+		/// the reader closes the connection. On any failure the exception is only traced, the
+		/// connection is released and null is returned.
 		/// </summary>
 		private static SQLiteDataReader ExecuteReader(String sql, params SQLiteParameter[] parameters)
 		{
+			SQLiteConnection conn = null;
 			try
 			{
-				SQLiteConnection conn = new SQLiteConnection(GetConn());
+				conn = new SQLiteConnection(GetConn());
 				conn.Open();
 
 				SQLiteCommand cmd = new SQLiteCommand( sql , conn );
@@ -95,6 +106,10 @@ namespace SyriLio.Data
 			catch( Exception e )
 			{
 				Trace.WriteLine("ExecuteReader exception!" + e.ToString());
+				if(conn != null)
+				{
+					conn.Dispose();
+				}
 				return null;
 			}
 
@@ -196,6 +211,7 @@ namespace SyriLio.Data
 														  0);
 				red.Add(bld);
 			}
+			dr.Close();
 
 			return red;
 		}
@@ -213,6 +229,7 @@ namespace SyriLio.Data
 					                                      0);
 				red.Add(bld);
 			}
+			dr.Close();
 
 			return red;
 		}
@@ -232,6 +249,7 @@ namespace SyriLio.Data
 			{
 				red.Add(new DictionaryEntry(dr[0].ToString(), dr[1].ToString()));
 			}
+			dr.Close();
 
 			return red;
 		}
@@ -280,6 +298,7 @@ namespace SyriLio.Data
 				
 				red.Add(f);
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -374,6 +393,7 @@ namespace SyriLio.Data
 			{
 				result[0,0] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'IntervalHarmonic' ";
@@ -387,6 +407,7 @@ namespace SyriLio.Data
 			{
 				result[1,0] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'Chord' ";
 			sql += "AND GUESSES = '1' ";
@@ -399,6 +420,7 @@ namespace SyriLio.Data
 			{
 				result[2,0] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'Scale' ";
 			sql += "AND GUESSES = '1' ";
@@ -411,6 +433,7 @@ namespace SyriLio.Data
 			{
 				result[3,0] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			
 			//*****************************************************
 			
@@ -426,6 +449,7 @@ namespace SyriLio.Data
 			{
 				result[0,1] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'IntervalHarmonic' ";
@@ -439,6 +463,7 @@ namespace SyriLio.Data
 			{
 				result[1,1] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'Chord' ";
 			sql += "AND GUESSES <> '1' ";
@@ -451,6 +476,7 @@ namespace SyriLio.Data
 			{
 				result[2,1] = Convert.ToDouble(dr[0]);
 			}
+			dr.Close();
 			sql =  "SELECT COUNT(ID) FROM SCORE " ;
 			sql += "WHERE AREA = 'Scale' ";
 			sql += "AND GUESSES <> '1' ";
@@ -597,6 +623,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -631,6 +658,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -649,6 +677,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 		#endregion
@@ -708,6 +737,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -731,6 +761,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -758,6 +789,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -783,6 +815,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -808,6 +841,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -833,6 +867,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -858,6 +893,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -883,6 +919,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 		#endregion
@@ -908,6 +945,7 @@ namespace SyriLio.Data
 			{
 				countRows++;
 			}
+			dr.Close();
 
 
 			dr = ExecuteReader(q.Sql);
@@ -924,6 +962,7 @@ namespace SyriLio.Data
  				}
 				counter++;
 			}
+			dr.Close();
 			
 			//
 			//transpose into rows and columns:
@@ -954,6 +993,7 @@ namespace SyriLio.Data
 															 dr[1].ToString());
 				red.Add(vdi);
 			}
+			dr.Close();
 			return red;
 		}
 
@@ -968,6 +1008,7 @@ namespace SyriLio.Data
 			{
 				red.Add(dr[0].ToString());
 			}
+			dr.Close();
 			return red;
 		}
 		#endregion
@@ -1093,6 +1134,7 @@ namespace SyriLio.Data
 					f.Add((Interval) i);
 				}
 			}
+			dr.Close();
 
 			return f;
 		}
