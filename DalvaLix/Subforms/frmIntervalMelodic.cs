@@ -61,7 +61,7 @@ namespace DalvaLix.Subforms
                     // ignored.
                     if (this.intervalView1.btnUnison.Enabled == false)
                         return;
-                    this.intervalView1.btnUnison_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnUnison_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F1:
                     if (this.listenMode == true)
@@ -71,7 +71,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMinorSecond.Enabled == false)
                         return;
-                    this.intervalView1.btnMinorSecond_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMinorSecond_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F2:
                     if (this.listenMode == true)
@@ -81,7 +81,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMajorSecond.Enabled == false)
                         return;
-                    this.intervalView1.btnMajorSecond_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMajorSecond_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F3:
                     if (this.listenMode == true)
@@ -91,7 +91,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMinorThird.Enabled == false)
                         return;
-                    this.intervalView1.btnMinorThird_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMinorThird_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F4:
                     if (this.listenMode == true)
@@ -101,7 +101,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMajorThird.Enabled == false)
                         return;
-                    this.intervalView1.btnMajorThird_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMajorThird_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F5:
                     if (this.listenMode == true)
@@ -111,7 +111,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnPerfectFourth.Enabled == false)
                         return;
-                    this.intervalView1.btnPerfectFourth_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnPerfectFourth_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F6:
                     if (this.listenMode == true)
@@ -121,7 +121,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnDiminishedFifth.Enabled == false)
                         return;
-                    this.intervalView1.btnDiminishedFifth_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnDiminishedFifth_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F7:
                     if (this.listenMode == true)
@@ -131,7 +131,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnPerfectFifth.Enabled == false)
                         return;
-                    this.intervalView1.btnPerfectFifth_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnPerfectFifth_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F8:
                     if (this.listenMode == true)
@@ -141,7 +141,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMinorSixth.Enabled == false)
                         return;
-                    this.intervalView1.btnMinorSixth_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMinorSixth_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F9:
                     if (this.listenMode == true)
@@ -151,13 +151,13 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMajorSixth.Enabled == false)
                         return;
-                    this.intervalView1.btnMajorSixth_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMajorSixth_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F10:
                     if (this.listenMode == true)
                         this.intervalView1.btnMinorSeventh_Play();
                     else if (this.intervalView1.btnMinorSeventh.Enabled)
-                        this.intervalView1.btnMinorSeventh_Click((object)this, System.EventArgs.Empty);
+                        this.intervalView1.btnMinorSeventh_Click(this, System.EventArgs.Empty);
                     // F10 is marked handled so the form does not process it any further.
                     e.Handled = true;
                     return;
@@ -169,7 +169,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnMajorSeventh.Enabled == false)
                         return;
-                    this.intervalView1.btnMajorSeventh_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnMajorSeventh_Click(this, System.EventArgs.Empty);
                     return;
                 case Keys.F12:
                     if (this.listenMode == true)
@@ -179,7 +179,7 @@ namespace DalvaLix.Subforms
                     }
                     if (this.intervalView1.btnOctave.Enabled == false)
                         return;
-                    this.intervalView1.btnOctave_Click((object)this, System.EventArgs.Empty);
+                    this.intervalView1.btnOctave_Click(this, System.EventArgs.Empty);
                     return;
                 default:
                     return;
@@ -196,46 +196,42 @@ namespace DalvaLix.Subforms
       this.intervalView1.Enabled = true;
       this.guessViewer1.Enabled = true;
       this.guessViewer1.Reset();
-      NoteCollection noteCollection = new NoteCollection();
       Note rootNote = Config.GetRootNote();
-      int _notes = Convert.ToInt32(Config.GetNotes());
-      int _semitones = Convert.ToInt32(Config.GetSemitones());
-      int val = 0;
+      int notes = Config.GetNotes();
+      int semitones = Config.GetSemitones();
+      int offset = 0;
       this.Answer.Add(rootNote);
-      Random random1 = new Random();
-      for (int index = 1; index < _notes; ++index)
+      Random random = new Random();
+      for (int index = 1; index < notes; ++index)
       {
-        // The draw covers 0 to _semitones inclusive. With 12, the octave can come up.
-        val = random1.Next(_semitones + 1);
+        // The draw covers 0 to semitones inclusive. With 12, the octave can come up.
+        offset = random.Next(semitones + 1);
         Note note;
         // Under a scale restriction, the draw repeats until the upward note is in the scale. At
         // least one note in range must qualify, or the loop never exits.
-        for (note = rootNote.TransposeUp(val); this.intervalView1.RestrictToScale != null && !this.intervalView1.RestrictToScale.Notes.Contains(note); note = rootNote.TransposeUp(val))
-          val = random1.Next(_semitones + 1);
+        for (note = rootNote.TransposeUp(offset); this.intervalView1.RestrictToScale != null && !this.intervalView1.RestrictToScale.Notes.Contains(note); note = rootNote.TransposeUp(offset))
+          offset = random.Next(semitones + 1);
         switch (this.intervalView1.IntervalDirection)
         {
           case Direction.Up:
             this.Answer.Add(note);
             continue;
           case Direction.Down:
-            Note transposeDown = rootNote.TransposeDown(val);
-            this.Answer.Add(transposeDown);
+            this.Answer.Add(rootNote.TransposeDown(offset));
             continue;
           // For both directions, a coin flip picks up or down for each note.
           case Direction.Both:
-            if (random1.NextDouble() > 0.5)
+            if (random.NextDouble() > 0.5)
             {
               this.Answer.Add(note);
               continue;
             }
-            Note canidate = rootNote.TransposeDown(val);
-            this.Answer.Add(canidate);
+            this.Answer.Add(rootNote.TransposeDown(offset));
             continue;
           default:
             continue;
         }
       }
-      string.Format(new IntervalFormatInfo(), "{0:d}", val);
       // The viewer gets the live Guess and Answer objects. It shows changes when it is refreshed.
       this.guessViewer1.Guess = this.Guess;
       this.guessViewer1.Answer = this.Answer;
