@@ -201,14 +201,14 @@ namespace DalvaLix.Subforms
 
             Note randomRoot = SyriLio.Data.Config.GetRootNote();
             FormulaCollection myChords = SyriLio.Data.DB.GetFormulas(FormulaType.Chord);
-            Random rn = new Random();
+            Random random = new Random();
             // Next returns 0 to Count - 1, so the collection must hold at least one chord formula.
-            int ran = rn.Next(myChords.Count);
-            string col = myChords[ran].ShortName;
+            int index = random.Next(myChords.Count);
+            string shortName = myChords[index].ShortName;
 
             // The formula is fetched again by ShortName, so each ShortName must pick out a single
             // chord formula.
-            Chord newchord = new Chord(randomRoot, SyriLio.Data.DB.GetFormula(FormulaType.Chord, col));
+            Chord newchord = new Chord(randomRoot, SyriLio.Data.DB.GetFormula(FormulaType.Chord, shortName));
 
             this.Answer = newchord.Notes;
         }
@@ -272,13 +272,13 @@ namespace DalvaLix.Subforms
         {
             // Keys.F1 is 112, so F1 to F13 map to buttons 0 to 12. F3 gives 114 - 112 = 2, the
             // third button. Keys past the last button do nothing.
-            int binx = (int)e.KeyCode;
-            int buttonpressed = binx - 112;
+            int keyCode = (int)e.KeyCode;
+            int buttonpressed = keyCode - (int)Keys.F1;
             int buttons = this.buttonList1.ButtonIDs.Count;
-            if ((binx >= 112) && (binx <= 124))
+            if ((keyCode >= (int)Keys.F1) && (keyCode <= (int)Keys.F13))
             {
                 // F11 is marked handled so it gets no further processing.
-                if (binx == 122) { e.Handled = true; }
+                if (keyCode == (int)Keys.F11) { e.Handled = true; }
                 if (buttonpressed < buttons)
                 {
                     this.buttonList1.ClickButton(this.buttonList1.ButtonIDs[buttonpressed]);

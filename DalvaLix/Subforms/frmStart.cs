@@ -154,7 +154,7 @@ namespace DalvaLix.Subforms
 
         private void btnHelp_Click(object sender, System.EventArgs e)
         {
-            Form frm = new frmHelp("node3");;
+            Form frm = new frmHelp("node3");
             frm.ShowDialog();
             frm.Dispose();
         }
