@@ -504,7 +504,7 @@ namespace DalvaLix
             // The menu stays disabled for the whole run. Only tsbScore_Click enables it again.
             toolStrip1.Enabled = false;
 
-            intervalMelodic.QuestionAnswered += new QuestionAnsweredHandler(interval_QuestionAnswered);
+            intervalMelodic.QuestionAnswered += new QuestionAnsweredHandler(intervalMelodic_QuestionAnswered);
             intervalHarmonic.QuestionAnswered += new QuestionAnsweredHandler(intervalHarmonic_QuestionAnswered);
             chord.QuestionAnswered += new QuestionAnsweredHandler(chord_QuestionAnswered);
             scale.QuestionAnswered += new QuestionAnsweredHandler(scale_QuestionAnswered);
@@ -529,7 +529,7 @@ namespace DalvaLix
             }
         }
 
-        private void interval_QuestionAnswered(object sender, EventArgs e)
+        private void intervalMelodic_QuestionAnswered(object sender, EventArgs e)
         {
             if ((intervalMelodic.QuestionsRight + intervalMelodic.QuestionsWrong >= intervalMelodic.NumberOfQuestions) && intervalMelodic.AutoMode)
             {
