@@ -122,51 +122,51 @@ namespace SyriLio.Data
 		//
 		private static Int32 GetNoOfDays()
 		{
-			Int32 red = 0;
+			Int32 days = 0;
 			DateTime dt = DateTime.Now;
 
 			switch(dt.Month)
 			{
 				case 1:
-					red = 31;
+					days = 31;
 					break;
 				case 2:
-					red = DateTime.IsLeapYear(dt.Year) ? 29 : 28;
+					days = DateTime.IsLeapYear(dt.Year) ? 29 : 28;
 					break;
 				case 3:
-					red = 31;
+					days = 31;
 					break;
 				case 4:
-					red = 30;
+					days = 30;
 					break;
 				case 5:
-					red = 31;
+					days = 31;
 					break;
 				case 6:
-					red = 30;
+					days = 30;
 					break;
 				case 7:
-					red = 31;
+					days = 31;
 					break;
 				case 8:
-					red = 31;
+					days = 31;
 					break;
 				case 9:
-					red = 30;
+					days = 30;
 					break;
 				case 10:
-					red = 31;
+					days = 31;
 					break;
 				case 11:
-					red = 30;
+					days = 30;
 					break;
 				case 12:
-					red = 31;
+					days = 31;
 					break;
 				default:
 					throw new Exception("Wrong number of days!");
 			}
-			return red;
+			return days;
 		}
 		/// <summary>
 		/// Values are doubles because the chart series accept only those. Each row gets two small
@@ -200,7 +200,7 @@ namespace SyriLio.Data
 		/// </summary>
 		public static ArrayList GetChords()
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 			IDataReader dr  = ExecuteReader("SELECT LongName, ShortName FROM Formula WHERE Type='Chord'");
 
 			while( dr.Read() )
@@ -209,16 +209,16 @@ namespace SyriLio.Data
 					                                      dr[0].ToString(),
 														  dr[1].ToString(),
 														  0);
-				red.Add(bld);
+				result.Add(bld);
 			}
 			dr.Close();
 
-			return red;
+			return result;
 		}
 
 		public static ArrayList GetScales()
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 			IDataReader dr =  ExecuteReader("SELECT LongName, ShortName FROM Formula WHERE Type='Scale'");
 
 			while( dr.Read() )
@@ -227,11 +227,11 @@ namespace SyriLio.Data
 					                                      dr[0].ToString(),
 					                                      dr[1].ToString(),
 					                                      0);
-				red.Add(bld);
+				result.Add(bld);
 			}
 			dr.Close();
 
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -240,18 +240,18 @@ namespace SyriLio.Data
 		/// </summary>
 		public static ArrayList GetScalesCmb()
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 			IDataReader dr =  ExecuteReader("SELECT LongName, ShortName FROM Formula WHERE Type='Scale'");
 
-			red.Add(new DictionaryEntry("[none]", ""));
+			result.Add(new DictionaryEntry("[none]", ""));
 
 			while( dr.Read() )
 			{
-				red.Add(new DictionaryEntry(dr[0].ToString(), dr[1].ToString()));
+				result.Add(new DictionaryEntry(dr[0].ToString(), dr[1].ToString()));
 			}
 			dr.Close();
 
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -277,7 +277,7 @@ namespace SyriLio.Data
 			sql += "WHERE Type = '" + type + "'";
 			IDataReader dr =  ExecuteReader(sql);
 
-			FormulaCollection red = new FormulaCollection();
+			FormulaCollection result = new FormulaCollection();
 			
 			String intervalString = "";
 			while( dr.Read() )
@@ -296,10 +296,10 @@ namespace SyriLio.Data
 					f.Add((Interval) i);
 				}
 				
-				red.Add(f);
+				result.Add(f);
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 
@@ -309,34 +309,34 @@ namespace SyriLio.Data
 		/// </summary>
 		public static ArrayList GetKeys()
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 
 			ValueDisplayItem i = new ValueDisplayItem("C", "C");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("CS", "C#/Db");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("D", "D");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("DS", "D#/Eb");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("E", "E");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("F", "F");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("FS", "F#/Gb");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("G", "G");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("GS", "G#/Ab");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("A", "A");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("AS", "A#/Bb");
-			red.Add(i);
+			result.Add(i);
 			i = new ValueDisplayItem("B", "B");
-			red.Add(i);
+			result.Add(i);
 
-			return red;
+			return result;
 		}
 		#endregion
 		#region Score
@@ -501,50 +501,50 @@ namespace SyriLio.Data
 		/// </summary>
 		public static double[,] GetIntervalMelodicScore()
 		{
-			double[,] red;
+			double[,] result;
 			int j = 0;
 			const int sz = 13;
 
-			red = new double[sz,2] ;
+			result = new double[sz,2] ;
 			j = 0;
 			StringCollection c = GetCorrectIntervalMelodicScore();
 			foreach(String x in c)
 			{
-				red[j,0] = Convert.ToDouble(x);
+				result[j,0] = Convert.ToDouble(x);
 				j++;
 			}
 			j = 0;
 			c = GetWrongIntervalMelodicScore();
 			foreach(String x in c)
 			{
-				red[j,1] = Convert.ToDouble(x);
+				result[j,1] = Convert.ToDouble(x);
 				j++;
 			}
-			return red;
+			return result;
 		}
 
 		public static double[,] GetIntervalHarmonicScore()
 		{
-			double[,] red;
+			double[,] result;
 			int j = 0;
 			const int sz = 13;
 
-			red = new double[sz,2] ;
+			result = new double[sz,2] ;
 			j = 0;
 			StringCollection c = GetCorrectIntervalHarmonicScore();
 			foreach(String x in c)
 			{
-				red[j,0] = Convert.ToDouble(x);
+				result[j,0] = Convert.ToDouble(x);
 				j++;
 			}
 			j = 0;
 			c = GetWrongIntervalHarmonicScore();
 			foreach(String x in c)
 			{
-				red[j,1] = Convert.ToDouble(x);
+				result[j,1] = Convert.ToDouble(x);
 				j++;
 			}
-			return red;
+			return result;
 		}
 
 
@@ -554,29 +554,29 @@ namespace SyriLio.Data
 		/// </summary>
 		public static double[,] GetChordScore()
 		{
-			double[,] red;
+			double[,] result;
 			int j = 0;
 			int sz;
 			StringCollection axis = GetAxisChord();
 			sz = axis.Count;
 
 
-			red = new double[sz,2] ;
+			result = new double[sz,2] ;
 			j = 0;
 			StringCollection c = GetCorrectChordScore();
 			foreach(String x in c)
 			{
-				red[j,0] = Convert.ToDouble(x);
+				result[j,0] = Convert.ToDouble(x);
 				j++;
 			}
 			j = 0;
 			c = GetWrongChordScore();
 			foreach(String x in c)
 			{
-				red[j,1] = Convert.ToDouble(x);
+				result[j,1] = Convert.ToDouble(x);
 				j++;
 			}
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -584,36 +584,36 @@ namespace SyriLio.Data
 		/// </summary>
 		public static double[,] GetScaleScore()
 		{
-			double[,] red;
+			double[,] result;
 			int j = 0;
 			int sz;
 			StringCollection axis = GetAxisScale();
 			sz = axis.Count;
 
 
-			red = new double[sz,2] ;
+			result = new double[sz,2] ;
 			j = 0;
 			StringCollection c = GetCorrectScaleScore();
 			foreach(String x in c)
 			{
-				red[j,0] = Convert.ToDouble(x);
+				result[j,0] = Convert.ToDouble(x);
 				j++;
 			}
 			j = 0;
 			c = GetWrongScaleScore();
 			foreach(String x in c)
 			{
-				red[j,1] = Convert.ToDouble(x);
+				result[j,1] = Convert.ToDouble(x);
 				j++;
 			}
-			return red;
+			return result;
 		}
 
 		#region Axis
 
 		public static StringCollection GetAxisInterval()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -621,10 +621,10 @@ namespace SyriLio.Data
 			dr = ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -632,20 +632,20 @@ namespace SyriLio.Data
 		/// </summary>
 		public static StringCollection GetAxisDate()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			Int32 max = GetNoOfDays();
 			for(int i = 1;i<=max;i++)
 			{
-				red.Add(i.ToString());
+				result.Add(i.ToString());
 			}
 
-			return red;
+			return result;
 		}
 
 		public static StringCollection GetAxisChord()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 			
 			IDataReader dr;
 
@@ -656,15 +656,15 @@ namespace SyriLio.Data
 			dr = ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		public static StringCollection GetAxisScale()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 			
 			IDataReader dr;
 
@@ -675,10 +675,10 @@ namespace SyriLio.Data
 			dr = ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 		#endregion
 		#region Helper
@@ -688,26 +688,26 @@ namespace SyriLio.Data
 		/// </summary>
 		private static String TimeSegmentToSql(TimeSegment ts)
 		{
-			String red = "";
+			String result = "";
 			switch(ts)
 			{
 				case TimeSegment.ThisDay:
-					red = "strftime('%Y-%j',enteredon) = strftime('%Y-%j','now','localtime')";
+					result = "strftime('%Y-%j',enteredon) = strftime('%Y-%j','now','localtime')";
 					break;
 				case TimeSegment.ThisWeek:
-					red = "strftime('%Y-%W',enteredon) = strftime('%Y-%W','now','localtime')";
+					result = "strftime('%Y-%W',enteredon) = strftime('%Y-%W','now','localtime')";
 					break;
 				case TimeSegment.ThisMonth:
-					red = "strftime('%Y-%m',enteredon) = strftime('%Y-%m','now','localtime')";
+					result = "strftime('%Y-%m',enteredon) = strftime('%Y-%m','now','localtime')";
 					break;
 				case TimeSegment.ThisYear:
-					red = "strftime('%Y',enteredon) = strftime('%Y','now','localtime')";
+					result = "strftime('%Y',enteredon) = strftime('%Y','now','localtime')";
 					break;
 				case TimeSegment.AllTime:
-					red = "";
+					result = "";
 					break;
 			}
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -717,7 +717,7 @@ namespace SyriLio.Data
 		/// </summary>
 		private static StringCollection GetCorrectIntervalMelodicScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -735,15 +735,15 @@ namespace SyriLio.Data
 			dr =  ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetCorrectIntervalHarmonicScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -759,10 +759,10 @@ namespace SyriLio.Data
 			dr =  ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		/// <summary>
@@ -771,7 +771,7 @@ namespace SyriLio.Data
 		/// </summary>
 		private static StringCollection GetCorrectChordScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -787,15 +787,15 @@ namespace SyriLio.Data
 
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetWrongChordScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -813,15 +813,15 @@ namespace SyriLio.Data
 
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetCorrectScaleScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -839,15 +839,15 @@ namespace SyriLio.Data
 
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetWrongScaleScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -865,15 +865,15 @@ namespace SyriLio.Data
 
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetWrongIntervalMelodicScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -891,15 +891,15 @@ namespace SyriLio.Data
 			dr =  ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		private static StringCollection GetWrongIntervalHarmonicScore()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
 			IDataReader dr;
 
@@ -917,10 +917,10 @@ namespace SyriLio.Data
 			dr =  ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 		#endregion
 		#endregion
@@ -982,7 +982,7 @@ namespace SyriLio.Data
 
 		public static ArrayList GetQueryDDL(String area)
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 			IDataReader dr;
 
 			String sql = "SELECT ID, Name FROM Query WHERE Area = @area";
@@ -991,25 +991,25 @@ namespace SyriLio.Data
 			{
 				ValueDisplayItem vdi = new ValueDisplayItem( dr[0].ToString(),
 															 dr[1].ToString());
-				red.Add(vdi);
+				result.Add(vdi);
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 
 		public static ArrayList GetAreaDDL()
 		{
-			ArrayList red = new ArrayList();
+			ArrayList result = new ArrayList();
 			IDataReader dr;
 			
 			String sql = "SELECT DISTINCT Area FROM Query ORDER BY Area";
 			dr = ExecuteReader(sql);
 			while(dr.Read())
 			{
-				red.Add(dr[0].ToString());
+				result.Add(dr[0].ToString());
 			}
 			dr.Close();
-			return red;
+			return result;
 		}
 		#endregion
 		#region Config
@@ -1145,14 +1145,14 @@ namespace SyriLio.Data
 		/// </summary>
 		public static StringCollection GetAxisSummary()
 		{
-			StringCollection red = new StringCollection();
+			StringCollection result = new StringCollection();
 
-			red.Add("Interval Melodic");
-			red.Add("Interval Harmonic");
-			red.Add("Chord");
-			red.Add("Scale");
+			result.Add("Interval Melodic");
+			result.Add("Interval Harmonic");
+			result.Add("Chord");
+			result.Add("Scale");
 
-			return red;
+			return result;
 		}
 
 		#endregion
